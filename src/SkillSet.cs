@@ -61,6 +61,7 @@ namespace EO3SkillCalculator.Class
         #region Functions
         public void AddSkillToSet(int arrayLocation, Skill skill)
         {
+            ClassSkills[arrayLocation] = skill;
         }
 
         /// <summary>
