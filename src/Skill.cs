@@ -215,6 +215,7 @@ namespace EO3SkillCalculator.Class
 
         public void UpdateRankButtonFontStyle()
         {
+            Font replacedFont = RankButton.Font;
             
             //bold if max level
             if (CurrentRank == MaximumRank)
@@ -225,6 +226,12 @@ namespace EO3SkillCalculator.Class
             else
             {
                 RankButton.Font = new Font(RankButton.Font, FontStyle.Regular);
+            }
+
+            // The replaced font is disposed, unless the button had it from its parent or the default.
+            if (replacedFont != (RankButton.Parent == null ? Control.DefaultFont : RankButton.Parent.Font))
+            {
+                replacedFont.Dispose();
             }
         }
 
