@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using EO3SkillCalculator.Class;
 
 namespace EO3SkillCalculator.Class
 {
