@@ -119,8 +119,7 @@ namespace EO3SkillCalculator.Class
 	            Prerequisites = new SkillPrereq[1];
 	        }
 
-	        SkillPrereq temp = new SkillPrereq(skill, rank, labelPrimary);
-	        Prerequisites[arrayElement] = temp;
+	        Prerequisites[arrayElement] = new SkillPrereq(skill, rank, labelPrimary);
 	    }
 
         public void AddSkillPrerequisites(Skill skill, int rank, int arrayElement, Button buttonRankPrimary, Label labelPrimary)
@@ -130,8 +129,7 @@ namespace EO3SkillCalculator.Class
                 Prerequisites = new SkillPrereq[1];
             }
 
-            SkillPrereq temp = new SkillPrereq(skill, rank, buttonRankPrimary, labelPrimary);
-            Prerequisites[arrayElement] = temp;
+            Prerequisites[arrayElement] = new SkillPrereq(skill, rank, buttonRankPrimary, labelPrimary);
         }
 
         public void AddSkillPrerequisites(Skill skill, int rank, int arrayElement)
@@ -141,8 +139,7 @@ namespace EO3SkillCalculator.Class
 	            Prerequisites = new SkillPrereq[1];
 	        }
         
-	        SkillPrereq temp = new SkillPrereq(skill, rank);
-	        Prerequisites[arrayElement] = temp;
+	        Prerequisites[arrayElement] = new SkillPrereq(skill, rank);
 	    }
 
         /// <summary>
@@ -161,8 +158,7 @@ namespace EO3SkillCalculator.Class
             var i = 0;
             foreach (var skill in skills)
             {
-                var skillPrereq = new SkillPrereq(skills[i], ranks[i], primaryRankButtons[i], primaryPrerequisiteLabels[i]);
-                Prerequisites[i] = skillPrereq;
+                Prerequisites[i] = new SkillPrereq(skills[i], ranks[i], primaryRankButtons[i], primaryPrerequisiteLabels[i]);
                 i++;
             }
         }
@@ -259,12 +255,10 @@ namespace EO3SkillCalculator.Class
         /// </summary>
         public bool IsEligible()
         {
-            var prerequisitesMet = 0;
             foreach (var prereq in Prerequisites)
             {
                 if (prereq.RequiredSkill.CurrentRank >= prereq.RequiredRank)
                 {
-                    prerequisitesMet += 1;
                     continue;
                 }
                 return false;

@@ -41,7 +41,7 @@ namespace EO3SkillCalculator.Class
             RankValue = rankValue;
             // A rank with no TP cost shows the shared resource text in its cost column instead of
             // a blank.
-            RankTPCost = Properties.Resources.DefaultNoTPValue; ;
+            RankTPCost = Properties.Resources.DefaultNoTPValue;
         }
 
         public SkillRank(string rankDescriptionStart, string rankValue, string rankDescriptionEnd, string rankTPCost)
@@ -71,7 +71,7 @@ namespace EO3SkillCalculator.Class
             RankDescription2 = "";
 
             RankValue = "";
-            RankTPCost = Properties.Resources.DefaultNoTPValue; ;
+            RankTPCost = Properties.Resources.DefaultNoTPValue;
         }
         #endregion
 
@@ -81,8 +81,7 @@ namespace EO3SkillCalculator.Class
             // Joins start text, value and end text with no spaces added. "Attack +", "20" and "%"
             // become "Attack +20%". The TP cost fills the second column.
             string[] rankString = new string[] { _rankDescription + RankValue.ToString() + RankDescription2, RankTPCost };
-            ListViewItem cache = new ListViewItem(rankString);
-            return cache;
+            return new ListViewItem(rankString);
         }
         #endregion
     }
