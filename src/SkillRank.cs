@@ -10,7 +10,7 @@ namespace EO3SkillCalculator.Class
     {
         #region Variables
         string _rankDescription;
-        string _rankDescription2;
+        string _rankDescriptionEnd;
 
         string _rankValue;
 
@@ -20,8 +20,8 @@ namespace EO3SkillCalculator.Class
         #region Accessors and Modifiers
         public string RankDescription
         { get { return _rankDescription; } set { _rankDescription = value; } }
-        public string RankDescription2
-        { get { return _rankDescription2; } set { _rankDescription2 = value; } }
+        public string RankDescriptionEnd
+        { get { return _rankDescriptionEnd; } set { _rankDescriptionEnd = value; } }
 
         public string RankValue
         { get { return _rankValue; } set { _rankValue = value; } }
@@ -37,7 +37,7 @@ namespace EO3SkillCalculator.Class
         public SkillRank(string rankDescriptionStart, string rankValue, string rankDescriptionEnd)
         {
             RankDescription = rankDescriptionStart;
-            RankDescription2 = rankDescriptionEnd;
+            RankDescriptionEnd = rankDescriptionEnd;
             RankValue = rankValue;
             // A rank with no TP cost shows the shared resource text in its cost column instead of
             // a blank.
@@ -47,7 +47,7 @@ namespace EO3SkillCalculator.Class
         public SkillRank(string rankDescriptionStart, string rankValue, string rankDescriptionEnd, string rankTPCost)
         {
             RankDescription = rankDescriptionStart;
-            RankDescription2 = rankDescriptionEnd;
+            RankDescriptionEnd = rankDescriptionEnd;
 
             RankValue = rankValue;
 
@@ -57,7 +57,7 @@ namespace EO3SkillCalculator.Class
         public SkillRank(string rankDescription, string rankTPCost)
         {
             RankDescription = rankDescription;
-            RankDescription2 = "";
+            RankDescriptionEnd = "";
 
             // ConvertToListViewItem calls ToString on RankValue, so it must not be null. These
             // constructors set it to an empty string.
@@ -68,7 +68,7 @@ namespace EO3SkillCalculator.Class
         public SkillRank(string rankDescription)
         {
             RankDescription = rankDescription;
-            RankDescription2 = "";
+            RankDescriptionEnd = "";
 
             RankValue = "";
             RankTPCost = Properties.Resources.DefaultNoTPValue;
@@ -80,7 +80,7 @@ namespace EO3SkillCalculator.Class
         {
             // Joins start text, value and end text with no spaces added. "Attack +", "20" and "%"
             // become "Attack +20%". The TP cost fills the second column.
-            string[] rankString = new string[] { _rankDescription + RankValue.ToString() + RankDescription2, RankTPCost };
+            string[] rankString = new string[] { _rankDescription + RankValue.ToString() + RankDescriptionEnd, RankTPCost };
             return new ListViewItem(rankString);
         }
         #endregion
