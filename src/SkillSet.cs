@@ -70,28 +70,28 @@ namespace EO3SkillCalculator.Class
         /// </summary>
         public int CalculateSkillPoints()
         {
-            int cache = 0;
+            int skillPoints = 0;
             foreach (Skill s in ClassSkills)
             {
                 if (s.IsUnlocked)
                 {
-                    cache = cache + s.CurrentRank;
+                    skillPoints = skillPoints + s.CurrentRank;
                 }
             }
-            return cache;
+            return skillPoints;
         }
 
         public int CalculateSkillPoints(string test)
         {
-            int cache = 0;
+            int skillPoints = 0;
             foreach (Skill s in ClassSkills)
             {
                 if (s.IsUnlocked)
                 {
-                    cache = cache + s.CurrentRank;
+                    skillPoints = skillPoints + s.CurrentRank;
                 }
             }
-            return cache;
+            return skillPoints;
         }
 
         #region Skillset status functions
